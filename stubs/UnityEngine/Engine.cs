@@ -140,7 +140,8 @@ namespace UnityEngine
 			Load(level);
 		}
 
-		/// <summary>Ends every object of the scene, then builds the named one.</summary>
+		/// <summary>Ends every object of the scene, then builds the named one and starts its
+		/// scripts, so the new scene is set up by the end of the frame that loaded it.</summary>
 		static void Load(string level)
 		{
 			foreach (GameObject g in scene) g.destroyed = true;
@@ -149,6 +150,7 @@ namespace UnityEngine
 			pendingLevel = null;
 			Application.loadedLevelName = level;
 			SceneBuilder(level);
+			Starts();
 		}
 
 		public static void Press(float x, float y) { Input.mousePosition = new Vector3(x, y, 0); Input.pressed = true; }
@@ -159,13 +161,7 @@ namespace UnityEngine
 		/// destroys and the scene switch.</summary>
 		public static void Step()
 		{
-			List<MonoBehaviour> fresh;
-			while ((fresh = Scripts(true).Where(b => !b.started && b.enabled).ToList()).Count > 0)
-				foreach (MonoBehaviour b in fresh)
-				{
-					b.started = true;
-					Send(b, "Start");
-				}
+			Starts();
 			Physics();
 			foreach (MonoBehaviour b in Scripts(true)) if (b.started && b.enabled && Alive(b)) Send(b, "Update");
 			foreach (MonoBehaviour b in Scripts(true)) if (b.started && b.enabled && Alive(b)) Send(b, "OnGUI");
@@ -186,6 +182,17 @@ namespace UnityEngine
 			Input.pressed = Input.released = false;
 			Time.frame++;
 			if (pendingLevel != null) Load(pendingLevel);
+		}
+
+		static void Starts()
+		{
+			List<MonoBehaviour> fresh;
+			while ((fresh = Scripts(true).Where(b => !b.started && b.enabled).ToList()).Count > 0)
+				foreach (MonoBehaviour b in fresh)
+				{
+					b.started = true;
+					Send(b, "Start");
+				}
 		}
 
 		static bool Alive(Component c) { return !c.destroyed && !c.gameObject.destroyed; }
