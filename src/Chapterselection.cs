@@ -17,7 +17,7 @@ public class Chapterselection : MonoBehaviour {
 	/// <summary>
 	/// Index i holds the lock state of icon i+1, and true means locked. The array is static, so it
 	/// keeps its values across scene loads. Start only overwrites it when the saved value is
-	/// between 1 and 20.
+	/// 1 or more.
 	/// </summary>
 	public static bool[] locks=new bool[]{false,true,true,true,true,true,true,true,true,true,true,true,true,true,
 										  true,true,true,true,true,true,true};
@@ -45,8 +45,8 @@ public class Chapterselection : MonoBehaviour {
 		// install the array keeps its initial values, with only the first icon open.
 		int levelscore = PlayerPrefs.GetInt("archerylocks");
 		// A saved value n unlocks the first n icons and locks the rest. For example, 3 leaves
-		// locks[0..2] false and locks[3..20] true. Any value outside 1..20 matches no branch and
-		// changes nothing.
+		// locks[0..2] false and locks[3..20] true. 21 or more opens all 21, and a value below 1
+		// matches no branch and changes nothing.
 		if(levelscore == 1) {
 				locks [0] = false;
 				locks [1] = true;
@@ -462,7 +462,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 18) {
+		if (levelscore == 19) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -485,7 +485,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 19) {
+		if (levelscore == 20) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -508,7 +508,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = false;
 			locks [20] = true;
 		}
-		if (levelscore == 20) {
+		if (levelscore >= 21) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;

@@ -46,4 +46,11 @@ public class Factspage : MonoBehaviour {
 		}
 
 	}
+
+	void Update () {
+		// A tap goes on to the bow shop, which opens the level in leveltoload next.
+		if (Input.GetMouseButtonDown (0)) {
+			Application.LoadLevel ("upgrade");
+		}
+	}
 }

@@ -359,6 +359,7 @@ public class GameController : MonoBehaviour {
 				
 				if(moregamesbtn.enabled){
 					if (moregamesbtn.GetScreenRect ().Contains (Input.mousePosition)) {
+						BribeviaAdsManager.Instance.ShowMoreGames();
 					}
 				}
 				

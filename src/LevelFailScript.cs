@@ -55,6 +55,7 @@ public class LevelFailScript : MonoBehaviour {
 		beepcontrol.obj.stopBeepSound ();
 		pageenabled = true;
 		GameController.gamePaused = true;
+		GameController.LEVELFAIL = true;
 			
 		iTween.FadeTo(blackbg.gameObject, iTween.Hash("alpha",0.5f, "time",1));
 		iTween.MoveTo (background.gameObject, iTween.Hash ("y", 0f, "time", 1));

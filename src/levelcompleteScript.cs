@@ -269,11 +269,13 @@ public class levelcompleteScript : MonoBehaviour
 
 		// The level-complete ad is delayed until the 2.1 s text animation has mostly finished.
 		Invoke ("delayrunaction", 2.3f);
+		Invoke ("delayAchievements", 2.3f);
 		BribeviaAdsManager.Instance.SubmitScore (AdIDs.LeaderBoardID, GameController.totalscore);
 	}
 	
 	void delayAchievements ()
-	{		                
+	{
+		GSConfig.checkAchievments ();
 	}
 	
 	void delayrunaction ()
@@ -301,9 +303,11 @@ public class levelcompleteScript : MonoBehaviour
 						Application.LoadLevelAsync ("store");
 					}
 					if (fbinvite.GetScreenRect ().Contains (Input.mousePosition)) {
+						BribeviaAdsManager.Instance.FBShare ();
 					}
 	                
 					if (achievements.GetScreenRect ().Contains (Input.mousePosition)) {
+						BribeviaAdsManager.Instance.ShowAchievements ();
 					}
 				}
 				if (moregames_btn.GetScreenRect ().Contains (Input.mousePosition))

@@ -172,6 +172,8 @@ public class settingsController : MonoBehaviour
             {
                 if (promobtn.GetScreenRect().Contains(Input.mousePosition) && promobtn.gameObject.activeInHierarchy)
                 {
+                    GoogleIAB.purchaseProduct(BribeviaInApps.Instance.allSkus[1], "payload that gets stored and returned");
+                    Invoke("promofun", 2.0f);
                 }
 
                 if (fb.GetScreenRect().Contains(Input.mousePosition))
