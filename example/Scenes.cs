@@ -260,17 +260,17 @@ public static class Scenes
 	/// <summary>Five targets stand in a row at y 19.5; the sixth moves to and fro right of them.</summary>
 	static void Target(int i)
 	{
-		Vector3 at = i < 5 ? new Vector3(-16 + 8 * i, 19.5f, 30) : new Vector3(32, 19.5f, 30);
+		Vector3 at = new Vector3(i < 5 ? -20 + 10 * i : 44, 19.5f, 30);
 		GameObject stand = new GameObject("target" + (i + 1));
 		stand.transform.position = at;
 		stand.AddComponent<Animator>().states["FallDown"] = "Base Layer.fallDown";
-		Body("Goal", at, new Vector3(4, 4, 0.5f), stand.transform).AddComponent<TargetAimScript>();
+		Body("Goal", at, new Vector3(8, 7, 0.5f), stand.transform).AddComponent<TargetAimScript>();
 		new GameObject("campoint").transform.parent = stand.transform;
 		stand.transform.FindChild("campoint").position = at + new Vector3(0, 1, -8);
 		if (i < 5) return;
 		MovingObjScript mover = stand.AddComponent<MovingObjScript>();
-		mover.startx = 40;
-		mover.endx = 24;
+		mover.startx = 44;
+		mover.endx = 28;
 		mover.speed = 3;
 	}
 }
