@@ -264,7 +264,7 @@ public static class Scenes
 		GameObject stand = new GameObject("target" + (i + 1));
 		stand.transform.position = at;
 		stand.AddComponent<Animator>().states["FallDown"] = "Base Layer.fallDown";
-		Body("Goal", at, new Vector3(8, 7, 0.5f), stand.transform).AddComponent<TargetAimScript>();
+		Body("Goal", at, new Vector3(8, 8, 0.5f), stand.transform).AddComponent<TargetAimScript>();
 		new GameObject("campoint").transform.parent = stand.transform;
 		stand.transform.FindChild("campoint").position = at + new Vector3(0, 1, -8);
 		if (i < 5) return;
