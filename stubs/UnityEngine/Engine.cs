@@ -163,15 +163,15 @@ namespace UnityEngine
 		{
 			Starts();
 			Physics();
-			foreach (MonoBehaviour b in Scripts(true)) if (b.started && b.enabled && Alive(b)) Send(b, "Update");
-			foreach (MonoBehaviour b in Scripts(true)) if (b.started && b.enabled && Alive(b)) Send(b, "OnGUI");
+			foreach (MonoBehaviour b in Scripts(true)) if (b.started && b.enabled && !b.gone) Send(b, "Update");
+			foreach (MonoBehaviour b in Scripts(true)) if (b.started && b.enabled && !b.gone) Send(b, "OnGUI");
 			foreach (MonoBehaviour b in Scripts(false))
 			{
 				var due = b.timers.Where(t => t.Key <= Time.time + 1e-4f).ToList();
 				foreach (var t in due)
 				{
 					b.timers.Remove(t);
-					if (Alive(b)) Run(t.Value);
+					if (!b.gone) Run(t.Value);
 				}
 			}
 			foreach (var d in doomed.Where(d => d.Key <= Time.time + 1e-4f).ToList())
@@ -194,8 +194,6 @@ namespace UnityEngine
 					Send(b, "Start");
 				}
 		}
-
-		static bool Alive(Component c) { return !c.destroyed && !c.gameObject.destroyed; }
 
 		internal static void DestroyLater(Object obj, float seconds)
 		{
@@ -220,7 +218,7 @@ namespace UnityEngine
 		internal static void Send(GameObject g, string method, params object[] args)
 		{
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
-				if (Alive(b)) Send(b, method, args);
+				if (!b.gone) Send(b, method, args);
 		}
 
 		static void Send(MonoBehaviour b, string method, params object[] args) { Run(() => b.Call(method, args)); }
