@@ -1,7 +1,8 @@
 // Stand-ins for the ad, sign-in and billing plug-ins (not the plug-ins): each call prints one
 // line, "ads: CALL ARGS" or "billing: ...". No ad web view ever shows, and every purchase is
-// refused as unpaid and unlocks nothing.
+// refused as unpaid and unlocks nothing; the refusal ends the purchase on the next frame.
 using System;
+using UnityEngine;
 
 public enum GameState { MENU, GAME_PLAY, LEVEL_COMPLETE, LEVEL_FAIL }
 
@@ -41,10 +42,22 @@ public class BribeviaInApps
 
 public static class GoogleIAB
 {
-	/// <summary>Always refused: nothing is paid here.</summary>
+	/// <summary>Always refused: nothing is paid here. The refusal reaches the game on the next
+	/// frame, as the plug-in's answers do.</summary>
 	public static void purchaseProduct(string sku, string developerPayload)
 	{
 		Console.WriteLine("billing: purchaseProduct " + sku + " refused: unpaid");
+		new GameObject("GoogleIABManager").AddComponent<GoogleIABManager>();
+	}
+}
+
+/// <summary>Hands a refused purchase back: the purchase is over, so the store takes taps again.</summary>
+public class GoogleIABManager : MonoBehaviour
+{
+	void Update()
+	{
+		BribeviaInApps.ONECE_CLICKED = false;
+		Destroy(gameObject);
 	}
 }
 

@@ -69,6 +69,7 @@ public class JobTests
 			float before = Play.Get("icon1").transform.position.x;
 			Assert.DoesNotContain("scene", play.Do("down 800 360", "move 500 360", "up", "wait 1"));
 			Assert.True(Play.Get("icon1").transform.position.x < before - 0.2f);
+			Assert.Equal(Play.Get("icon4").guiTexture.GetScreenRect().x, Play.Get("lock4").guiTexture.GetScreenRect().x, 3);
 			play.Do("down 500 360", "move 800 360", "up", "wait 1");
 			Assert.Contains("scene upgrade", play.Tap("icon3"));
 			Assert.Equal(3, GameController.leveltoload);
@@ -264,6 +265,7 @@ public class JobTests
 			Assert.Contains("billing: purchaseProduct noads refused: unpaid", play.Tap("buyNoAds"));
 			Assert.Equal("", PlayerPrefs.GetString("NoAds"));
 			Assert.True(Play.Get("buyNoAds").activeInHierarchy);
+			Assert.Contains("billing: purchaseProduct allbows refused: unpaid", play.Tap("buyAllBows"));
 			Assert.Contains("ads: ShowMoreGames", play.Tap("moregames_btn"));
 			Assert.Contains("scene menupage", play.Tap("homebtn"));
 		}

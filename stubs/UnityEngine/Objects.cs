@@ -194,7 +194,8 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 		internal readonly List<Transform> children = new List<Transform>();
 
-		/// <summary>Setting the parent keeps the world position and rotation.</summary>
+		/// <summary>Setting the parent keeps the world position, where the parent's scale allows it,
+		/// and rotation.</summary>
 		public Transform parent
 		{
 			get { return parentTransform; }
@@ -210,14 +211,25 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>The parent's position plus its rotation applied to the local position scaled by
+		/// the parent's world scale; on a zero scale axis the local coordinate is 0.</summary>
 		public Vector3 position
 		{
-			get { return parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition; }
+			get { return parentTransform == null ? localPosition : parentTransform.position + parentTransform.rotation * Scale(localPosition, parentTransform.lossyScale); }
 			set
 			{
 				localPosition = parentTransform == null ? value
-					: Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position);
+					: Unscale(Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position), parentTransform.lossyScale);
 			}
+		}
+
+		/// <summary>The world scale: this scale times the parents', axis by axis.</summary>
+		internal Vector3 lossyScale { get { return parentTransform == null ? localScale : Scale(localScale, parentTransform.lossyScale); } }
+
+		static Vector3 Scale(Vector3 v, Vector3 s) { return new Vector3(v.x * s.x, v.y * s.y, v.z * s.z); }
+		static Vector3 Unscale(Vector3 v, Vector3 s)
+		{
+			return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
 		}
 
 		public Quaternion rotation
