@@ -16,6 +16,7 @@ public class TargetAimScript : MonoBehaviour
     GameObject effect;
     bool blastready;
     int timer;
+    float hittime;
     GameObject campointt;
 
     private Vector3 arrowCamDist = new Vector3(.1f, .25f, 6f);
@@ -38,6 +39,7 @@ public class TargetAimScript : MonoBehaviour
         if (coll.gameObject.name == "arr(Clone)")
         {
             blastready = true;
+            hittime = Time.time;
 
             // Dropping the arrow's rigidbody and parenting it to the target makes it stick and
             // ride the fall animation.
@@ -107,9 +109,9 @@ public class TargetAimScript : MonoBehaviour
         if (blastready)
         {
             timer++;
-            // About 20 frames after the hit, the target is swapped for a blast effect and
-            // destroyed.
-            if (timer > 20)
+            // About 20 frames after the hit, and no sooner than showcoin's 0.3 s wait, the target
+            // is swapped for a blast effect and destroyed.
+            if (timer > 20 && Time.time - hittime > 0.3f)
             {
                 effect = Instantiate(Resources.Load("bottleBlast_brown")) as GameObject;
                 effect.transform.position = transform.position;

@@ -480,6 +480,7 @@ public class bowupgradeScript : MonoBehaviour {
 			statustext.text="SELECTED";
 			
 			BowSwitcher.currentBow = 1;
+			showbutton("equiped");
 		}
 		if(bow_to_select == 2){
 			if(bow2purchased){

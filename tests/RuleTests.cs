@@ -95,6 +95,10 @@ public class RuleTests
 			Assert.Equal(3, BowSwitcher.currentBow);
 			Assert.True(Play.Get("equiped").activeInHierarchy);
 			Assert.Equal(50, PlayerPrefs.GetInt("archerymoney"));
+			play.Tap("boww1");
+			play.Tap("buybtn");
+			Assert.Equal(1, BowSwitcher.currentBow);
+			Assert.True(Play.Get("equiped").activeInHierarchy);
 		}
 	}
 
