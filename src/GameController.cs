@@ -257,13 +257,13 @@ public class GameController : MonoBehaviour {
 			helppopup.pixelInset = new Rect(0,0,Screen.width * 0.6f, Screen.width * 0.4f);
 			helppopup.transform.position = new Vector3(0.19f, 0.16f, 10f);
 			
-			Color temp = blackbg.guiTexture.color;				
+			Color temp = blackbg.color;				
 			temp.a = 0.5f;
-			blackbg.guiTexture.color = temp;
+			blackbg.color = temp;
 			
-			temp = helppopup.guiTexture.color;				
+			temp = helppopup.color;				
 			temp.a = 0.5f;
-			helppopup.guiTexture.color = temp;
+			helppopup.color = temp;
 		}
 		
 		if(currentLevel == 14) {
@@ -318,9 +318,9 @@ public class GameController : MonoBehaviour {
 						// The clock restarts when the popup closes, so time spent reading help is
 						// not counted.
 						startTime = (int)Time.time;
-						Color ctempp = blackbg.guiTexture.color;
+						Color ctempp = blackbg.color;
 						ctempp.a = 0f;
-						blackbg.guiTexture.color = ctempp;
+						blackbg.color = ctempp;
 						helppopup.transform.position = new Vector3(-5.19f, 0.16f, 10f);
 						
 						helprun	= true;
@@ -460,7 +460,7 @@ public class GameController : MonoBehaviour {
 					// shoot the arrow to the target
 					Vector3 direction = targetObject.transform.position - arrow.transform.position;
 					direction.Normalize();
-					shootArrow = Instantiate(Resources.Load("arr")as GameObject) as GameObject;
+					shootArrow = Instantiate(Resources.Load("arr")) as GameObject;
 					shootArrow.rigidbody.isKinematic = false;					
 					shootArrow.transform.position = arrow.transform.position;
 					
@@ -684,10 +684,10 @@ public class GameController : MonoBehaviour {
 		closebtn.enabled = true;
 		
 		
-		Color temp = blackbg.guiTexture.color;
+		Color temp = blackbg.color;
 		
 		temp.a = 0.5f;
-		blackbg.guiTexture.color = temp;
+		blackbg.color = temp;
 	}
 	void hidePauseScreen(){
 		pauseScreenBg.enabled = false;
@@ -701,10 +701,10 @@ public class GameController : MonoBehaviour {
 		moregamesbtn.enabled = false;
 		closebtn.enabled = false;
 		
-		Color temp = blackbg.guiTexture.color;
+		Color temp = blackbg.color;
 		
 		temp.a = 0.0f;
-		blackbg.guiTexture.color = temp;
+		blackbg.color = temp;
 		
 		if(mute == true){
 			AudioListener.volume = 0;

@@ -26,10 +26,9 @@ public class TargetAimScript : MonoBehaviour
     void Start()
     {
         scoreobj = GameObject.Find("ScoreClip");
-        Transform tset = scoreobj.transform.FindChild("Score");
-        textDisplay = tset.gameObject.GetComponent<TextMesh>();
+        textDisplay = scoreobj.transform.FindChild("Score").gameObject.GetComponent<TextMesh>();
 
-        campointt = transform.parent.transform.FindChild("campoint").gameObject;
+        campointt = transform.parent.FindChild("campoint").gameObject;
 
         sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
     }
@@ -65,8 +64,6 @@ public class TargetAimScript : MonoBehaviour
             }
             else
             {
-                Vector3 vectorDist = transform.position - Camera.main.transform.position;
-                vectorDist.Normalize();
                 scoreobj.transform.position = transform.position;
 
                 iTween.MoveTo(scoreobj, iTween.Hash("y", scoreobj.transform.position.y + 200f, "delay", 1f, "easeType", "easeInQuint"));

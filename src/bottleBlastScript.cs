@@ -17,8 +17,7 @@ public class bottleBlastScript : MonoBehaviour
     void Start()
     {
         scoreobj = GameObject.Find("ScoreClip");
-        Transform tset = scoreobj.transform.FindChild("Score");
-        textDisplay = tset.gameObject.GetComponent<TextMesh>();
+        textDisplay = scoreobj.transform.FindChild("Score").gameObject.GetComponent<TextMesh>();
         sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
     }
 
@@ -80,7 +79,7 @@ public class bottleBlastScript : MonoBehaviour
     System.Collections.IEnumerator DisplayCoin()
     {
         yield return new WaitForSeconds(2.0f);
-        scoreobj.gameObject.SetActive(true);
+        scoreobj.SetActive(true);
     }
 
     void Update()

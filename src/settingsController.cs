@@ -59,7 +59,7 @@ public class settingsController : MonoBehaviour
         iTween.MoveTo(fb.gameObject, iTween.Hash("y", 0.53f, "time", 0.8f, "delay", 1.5f));
         // guiControl computes divisors from the promo texture's pixel size against a 1280x480
         // reference; they set the button's width and height from screen width.
-        guiControl.buttoncalculations(promobtn.gameObject.guiTexture.pixelInset.width, promobtn.gameObject.guiTexture.pixelInset.height, 1280, 480);
+        guiControl.buttoncalculations(promobtn.pixelInset.width, promobtn.pixelInset.height, 1280, 480);
         promobtn.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
         iTween.MoveTo(promobtn.gameObject, iTween.Hash("y", 0.23f, "time", 0.8f, "delay", 1.5f));
 
