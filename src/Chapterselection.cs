@@ -43,11 +43,11 @@ public class Chapterselection : MonoBehaviour {
 	{
 		// PlayerPrefs returns 0 when the key is missing. No branch below matches 0, so on a fresh
 		// install the array keeps its initial values, with only the first icon open.
-		int levelscore = PlayerPrefs.GetInt("archerylocks");
+		int unlockedLevels = PlayerPrefs.GetInt("archerylocks");
 		// A saved value n unlocks the first n icons and locks the rest. For example, 3 leaves
 		// locks[0..2] false and locks[3..20] true. 21 or more opens all 21, and a value below 1
 		// matches no branch and changes nothing.
-		if(levelscore == 1) {
+		if(unlockedLevels == 1) {
 				locks [0] = false;
 				locks [1] = true;
 				locks [2] = true;
@@ -70,7 +70,7 @@ public class Chapterselection : MonoBehaviour {
 				locks [19] = true;
 				locks [20] = true;
 		}
-		if(levelscore == 2) {
+		if(unlockedLevels == 2) {
 				locks [0] = false;
 				locks [1] = false;
 				locks [2] = true;
@@ -94,7 +94,7 @@ public class Chapterselection : MonoBehaviour {
 				locks [20] = true;
 		}
 		
-		if(levelscore == 3) {
+		if(unlockedLevels == 3) {
 				locks [0] = false;
 				locks [1] = false;
 				locks [2] = false;
@@ -117,7 +117,7 @@ public class Chapterselection : MonoBehaviour {
 				locks [19] = true;
 				locks [20] = true;
 		}
-		if(levelscore == 4) {
+		if(unlockedLevels == 4) {
 				locks [0] = false;
 				locks [1] = false;
 				locks [2] = false;
@@ -140,7 +140,7 @@ public class Chapterselection : MonoBehaviour {
 				locks [19] = true;
 				locks [20] = true;
 		}
-		if(levelscore == 5) {
+		if(unlockedLevels == 5) {
 				locks [0] = false;
 				locks [1] = false;
 				locks [2] = false;
@@ -163,7 +163,7 @@ public class Chapterselection : MonoBehaviour {
 				locks [19] = true;
 				locks [20] = true;
 		}
-		if(levelscore == 6) {
+		if(unlockedLevels == 6) {
 				locks [0] = false;
 				locks [1] = false;
 				locks [2] = false;
@@ -186,7 +186,7 @@ public class Chapterselection : MonoBehaviour {
 				locks [19] = true;
 				locks [20] = true;
 		}
-		if(levelscore == 7) {
+		if(unlockedLevels == 7) {
 				locks [0] = false;
 				locks [1] = false;
 				locks [2] = false;
@@ -209,7 +209,7 @@ public class Chapterselection : MonoBehaviour {
 				locks [19] = true;
 				locks [20] = true;
 		}
-		if (levelscore == 8) {
+		if (unlockedLevels == 8) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -232,7 +232,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 9) {
+		if (unlockedLevels == 9) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -255,7 +255,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 10) {
+		if (unlockedLevels == 10) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -278,7 +278,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 11) {
+		if (unlockedLevels == 11) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -301,7 +301,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 12) {
+		if (unlockedLevels == 12) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -324,7 +324,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 13) {
+		if (unlockedLevels == 13) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -347,7 +347,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 14) {
+		if (unlockedLevels == 14) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -370,7 +370,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 15) {
+		if (unlockedLevels == 15) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -393,7 +393,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 16) {
+		if (unlockedLevels == 16) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -416,7 +416,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 17) {
+		if (unlockedLevels == 17) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -439,7 +439,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 18) {
+		if (unlockedLevels == 18) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -462,7 +462,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 19) {
+		if (unlockedLevels == 19) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -485,7 +485,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = true;
 			locks [20] = true;
 		}
-		if (levelscore == 20) {
+		if (unlockedLevels == 20) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;
@@ -508,7 +508,7 @@ public class Chapterselection : MonoBehaviour {
 			locks [19] = false;
 			locks [20] = true;
 		}
-		if (levelscore >= 21) {
+		if (unlockedLevels >= 21) {
 			locks [0] = false;
 			locks [1] = false;
 			locks [2] = false;

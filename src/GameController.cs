@@ -318,9 +318,9 @@ public class GameController : MonoBehaviour {
 						// The clock restarts when the popup closes, so time spent reading help is
 						// not counted.
 						startTime = (int)Time.time;
-						Color ctempp = blackbg.color;
-						ctempp.a = 0f;
-						blackbg.color = ctempp;
+						Color color = blackbg.color;
+						color.a = 0f;
+						blackbg.color = color;
 						helppopup.transform.position = new Vector3(-5.19f, 0.16f, 10f);
 						
 						helprun	= true;
@@ -588,7 +588,7 @@ public class GameController : MonoBehaviour {
 	/// Clamps the aim point to the given box in x and y. On a hit it also sets finalpos to the
 	/// aim's position before the clamp, which stops the aim from drifting further out.
 	/// </summary>
-	void restrictBoundaries(int left, int right, int top, int bottm){		
+	void restrictBoundaries(int left, int right, int top, int bottom){		
 		temp.x = mainAim.transform.position.x;
 		temp.y = mainAim.transform.position.y;
 		temp.z = mainAim.transform.position.z;
@@ -596,7 +596,7 @@ public class GameController : MonoBehaviour {
 		if(temp.x < left){ temp.x = left; finalpos =  mainAim.transform.position; }
 		if(temp.x > right){ temp.x = right; finalpos =  mainAim.transform.position; }
 		if(temp.y > top){ temp.y = top; finalpos =  mainAim.transform.position; }
-		if(temp.y < bottm){ temp.y = bottm; finalpos =  mainAim.transform.position; }
+		if(temp.y < bottom){ temp.y = bottom; finalpos =  mainAim.transform.position; }
 		
 		mainAim.transform.position = temp;
 	}

@@ -41,10 +41,10 @@ public class MenuScript : MonoBehaviour
         // inset alone sets its placement.
         menubg.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         menubg.transform.position = new Vector3(0, 0, 0);
-        Color newc3 = menubg.color;
-        newc3.a = 0;
+        Color color = menubg.color;
+        color.a = 0;
         // Start fully transparent so the FadeTo below fades the background in over half a second.
-        menubg.color = newc3;
+        menubg.color = color;
         iTween.FadeTo(menubg.gameObject, iTween.Hash("alpha", 1, "time", .5f));
 
         title_archery = GameObject.Find("title_archery").guiTexture;

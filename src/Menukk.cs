@@ -16,14 +16,14 @@ public class Menukk : MonoBehaviour {
 	public GameObject leadbtn;
 	public GameObject adfreebtn;
 
-	public static Menukk mee;
+	public static Menukk me;
 
 
 
 	// Use this for initialization
 	void Start () {
 		// Static handle to the current menu instance.
-		mee = this;
+		me = this;
 		iTween.FadeTo(blackimg,iTween.Hash("alpha",0,"time",0.3));
 
 		// Zero-time moves snap elements off screen so the delayed tweens below start from there.

@@ -17,7 +17,7 @@ public class TargetAimScript : MonoBehaviour
     bool blastready;
     int timer;
     float hittime;
-    GameObject campointt;
+    GameObject campoint;
 
     private Vector3 arrowCamDist = new Vector3(.1f, .25f, 6f);
     soundcontroller sc;
@@ -28,7 +28,7 @@ public class TargetAimScript : MonoBehaviour
         scoreobj = GameObject.Find("ScoreClip");
         textDisplay = scoreobj.transform.FindChild("Score").gameObject.GetComponent<TextMesh>();
 
-        campointt = transform.parent.FindChild("campoint").gameObject;
+        campoint = transform.parent.FindChild("campoint").gameObject;
 
         sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
     }
@@ -52,9 +52,9 @@ public class TargetAimScript : MonoBehaviour
             // Arrow and centre are moved to the same depth, so the distance measured is only the
             // sideways offset on the face.
             coll.gameObject.transform.position = new Vector3(coll.gameObject.transform.position.x, coll.gameObject.transform.position.y, transform.position.z - 1.5f);
-            Vector3 cent = targetpos - coll.gameObject.transform.position;
+            Vector3 offset = targetpos - coll.gameObject.transform.position;
 
-            dist_from_center = cent.magnitude;
+            dist_from_center = offset.magnitude;
 
             textDisplay.text = calculateScore(dist_from_center);
 
@@ -120,14 +120,14 @@ public class TargetAimScript : MonoBehaviour
 
         if (GameController.shootArrow != null && !iscoll && gameObject.name != "Goal_steady")
         {
-            Vector3 disti = transform.position - GameController.shootArrow.transform.position;
-            distance = disti.magnitude;
+            Vector3 toArrow = transform.position - GameController.shootArrow.transform.position;
+            distance = toArrow.magnitude;
             // Within 15 units of the flying arrow, the camera jumps to this target's campoint and
             // looks at it.
             if (distance < 15)
             {
                 Camera.main.transform.LookAt(transform.position);
-                Camera.main.transform.position = campointt.transform.position;
+                Camera.main.transform.position = campoint.transform.position;
             }
         }
     }

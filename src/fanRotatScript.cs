@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class fanRotatScript : MonoBehaviour {
 	public string axis="x";
-	Vector3 anglee=new Vector3(0f,0f,0f);
+	Vector3 angle=new Vector3(0f,0f,0f);
 	public float speed=1f;
 	
 	/// <summary>
@@ -13,14 +13,14 @@ public class fanRotatScript : MonoBehaviour {
 		if(axis == "x"){
 		// Components are never reset, so changing axis at runtime adds the new axis to the old
 		// one.
-		anglee.x=speed;
+		angle.x=speed;
 		}
 		if(axis == "y"){
-		anglee.y=speed;
+		angle.y=speed;
 		}
 		if(axis == "z"){
-		anglee.z=speed;
+		angle.z=speed;
 		}
-		this.transform.Rotate(anglee);
+		this.transform.Rotate(angle);
 	}
 }

@@ -178,91 +178,91 @@ public class levelcompleteScript : MonoBehaviour
 		print ("trace currentlevel:" + GameController.currentLevel);
 		// "archerylocks" holds the highest unlocked level count; each check only writes when the
 		// stored value is not already higher, so replaying an early level never lowers it.
-		int arcl=PlayerPrefs.GetInt("archerylocks");
+		int unlockedLevels=PlayerPrefs.GetInt("archerylocks");
 		
-		if (GameController.currentLevel == 1 && arcl<=2)
+		if (GameController.currentLevel == 1 && unlockedLevels<=2)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 2);						
 		}
-		if (GameController.currentLevel == 2 && arcl<=3)
+		if (GameController.currentLevel == 2 && unlockedLevels<=3)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 3);						
 		}
-		if (GameController.currentLevel == 3 && arcl<=4)
+		if (GameController.currentLevel == 3 && unlockedLevels<=4)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 4);						
 		}
 		// Levels 4, 8, 12 and 16 have no entry here, so finishing them does not change the stored
 		// value.
-		if (GameController.currentLevel == 5 && arcl<=5)
+		if (GameController.currentLevel == 5 && unlockedLevels<=5)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 5);						
 		}
-		if (GameController.currentLevel == 6 && arcl<=6)
+		if (GameController.currentLevel == 6 && unlockedLevels<=6)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 6);						
 		}
-		if (GameController.currentLevel == 7 && arcl<=7)
+		if (GameController.currentLevel == 7 && unlockedLevels<=7)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 7);						
 		}
-		if (GameController.currentLevel == 9 && arcl<=8)
+		if (GameController.currentLevel == 9 && unlockedLevels<=8)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 8);						
 		}
-		if (GameController.currentLevel == 10 && arcl<=9)
+		if (GameController.currentLevel == 10 && unlockedLevels<=9)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 9);						
 		}
-		if (GameController.currentLevel == 11 && arcl<=10)
+		if (GameController.currentLevel == 11 && unlockedLevels<=10)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 10);						
 		}
-		if (GameController.currentLevel == 13 && arcl<=11)
+		if (GameController.currentLevel == 13 && unlockedLevels<=11)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 11);						
 		}
-		if (GameController.currentLevel == 14 && arcl<=12)
+		if (GameController.currentLevel == 14 && unlockedLevels<=12)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 12);						
 		}
-		if (GameController.currentLevel == 15 && arcl<=13)
+		if (GameController.currentLevel == 15 && unlockedLevels<=13)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 13);						
 		}
-		if (GameController.currentLevel == 17 && arcl<=14)
+		if (GameController.currentLevel == 17 && unlockedLevels<=14)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 14);						
 		}
-		if (GameController.currentLevel == 18 && arcl<=15)
+		if (GameController.currentLevel == 18 && unlockedLevels<=15)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 15);						
 		}
-		if (GameController.currentLevel == 19 && arcl<=16)
+		if (GameController.currentLevel == 19 && unlockedLevels<=16)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 16);						
 		}
-		if (GameController.currentLevel == 20 && arcl<=17)
+		if (GameController.currentLevel == 20 && unlockedLevels<=17)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 17);						
 		}
-		if (GameController.currentLevel == 21 && arcl<=18)
+		if (GameController.currentLevel == 21 && unlockedLevels<=18)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 18);						
 		}
-		if (GameController.currentLevel == 22 && arcl<=19)
+		if (GameController.currentLevel == 22 && unlockedLevels<=19)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 19);						
 		}	
-		if (GameController.currentLevel == 23 && arcl<=20)
+		if (GameController.currentLevel == 23 && unlockedLevels<=20)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 20);						
 		}	
-		if (GameController.currentLevel == 24 && arcl<=21)
+		if (GameController.currentLevel == 24 && unlockedLevels<=21)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 21);						
 		}	
-		if (GameController.currentLevel == 25 && arcl<=22)
+		if (GameController.currentLevel == 25 && unlockedLevels<=22)
 		{
 		PlayerPrefs.SetInt ("archerylocks", 22);						
 		}

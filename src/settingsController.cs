@@ -60,7 +60,7 @@ public class settingsController : MonoBehaviour
         // guiControl computes divisors from the promo texture's pixel size against a 1280x480
         // reference; they set the button's width and height from screen width.
         guiControl.buttoncalculations(promobtn.pixelInset.width, promobtn.pixelInset.height, 1280, 480);
-        promobtn.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+        promobtn.pixelInset = new Rect(0, 0, Screen.width / guiControl.widthDivisor, Screen.width / guiControl.heightDivisor);
         iTween.MoveTo(promobtn.gameObject, iTween.Hash("y", 0.23f, "time", 0.8f, "delay", 1.5f));
 
         backbtn.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.height * 0.11f);

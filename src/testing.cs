@@ -8,23 +8,23 @@ public class testing : MonoBehaviour
 
 	Camera cam2;
 	Camera cam1;
-	bool tst;
+	bool swapped;
 
 	void Start ()
 	{
 		cam2 = GameObject.Find ("Camera").camera;
 		cam1 = Camera.main;
-		// tst starts false, so the main camera is on and the second camera off.
-		cam2.enabled = tst;
-		Camera.main.enabled = !tst;
+		// swapped starts false, so the main camera is on and the second camera off.
+		cam2.enabled = swapped;
+		Camera.main.enabled = !swapped;
 	}
 
 	void Update ()
 	{
 		if (Input.GetMouseButtonDown (0)) {
-			cam2.enabled = !tst;
-			cam1.enabled = tst;
-			tst = !tst;
+			cam2.enabled = !swapped;
+			cam1.enabled = swapped;
+			swapped = !swapped;
 		}
 	}
 }
