@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One short test for each of the game's jobs, played through the example host.</summary>
-public class JobTests
+/// <summary>One short test for each part of the game, played through the example host.</summary>
+public class FeatureTests
 {
 	[Fact]
 	public void MainMenuIntroAdAndButtons()
